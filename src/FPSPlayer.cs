@@ -285,11 +285,11 @@ public Texture missionreward;
 		} else if (absJoyPos.y > absJoyPos.x) {
 
 			// moveJoystick is read here even in the editor, so it must be assigned there as well.
-			// Positive x sets strafeLeft as written.
 			if (moveJoystick.position.y > 0 || Input.GetAxis("Vertical") > 0) {
 				moveForward = true;
 				moveBack = false;
 				strafeLeft = false;
+				strafeRight = false;
 			}else
 			{
 			
@@ -300,7 +300,7 @@ public Texture missionreward;
 			}
 		} else if (absJoyPos.y < absJoyPos.x) {
 			
-			if (moveJoystick.position.x > 0 || Input.GetAxis("Horizontal") > 0) {
+			if (moveJoystick.position.x < 0 || Input.GetAxis("Horizontal") < 0) {
 				strafeLeft = true;
 				strafeRight = false;
 				moveForward = false;

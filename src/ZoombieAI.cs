@@ -261,8 +261,6 @@ public class ZoombieAI : MonoBehaviour {
 	//function to destroy enemy when enemy is dead through body shot
 	public void destroyzombie()
 	{
-		bodyscorebool = true;
-		scorebool = true;
 		// The popup spawns 2 units up and 6 along world z, facing the player's yaw.
 		Instantiate(scorePopup1,transform.position+new Vector3(0,2,6), Quaternion.Euler(0,target.transform.localEulerAngles.y,0));
 		Destroy(gameObject);
