@@ -3,42 +3,28 @@
 using System.Collections;
 using UnityEngine;
 
-/// <summary>Fades the screen over fadeLength seconds: fading in, the fade object then removes itself; fading
-/// out, the current level then loads again.</summary>
+/// <summary>Fades the screen over fadeLength seconds (this stand-in draws nothing): fading in, the fade object
+/// then removes itself; fading out, the current level then loads again.</summary>
 public class LevelLoadFade : MonoBehaviour
 {
-	public Color color;
+	public void FadeAndLoadLevel(Color fadeColor, float fadeLength, bool fadeIn) => StartCoroutine(Fade(fadeLength, fadeIn));
 
-	public void FadeAndLoadLevel(Color fadeColor, float fadeLength, bool fadeIn) => StartCoroutine(Fade(fadeColor, fadeLength, fadeIn));
-
-	IEnumerator Fade(Color fadeColor, float fadeLength, bool fadeIn)
+	IEnumerator Fade(float fadeLength, bool fadeIn)
 	{
-		for (float t = 0; t < fadeLength; t += Time.deltaTime)
-		{
-			color = fadeColor;
-			color.a = fadeIn ? 1 - t / fadeLength : t / fadeLength;
-			yield return null;
-		}
+		for (float t = 0; t < fadeLength; t += Time.deltaTime) yield return null;
 		if (fadeIn) Destroy(gameObject);
 		else Application.LoadLevel(Application.loadedLevel);
 	}
 }
 
-/// <summary>The red overlay of a hit: fades out over fadeLength seconds, then removes itself.</summary>
+/// <summary>The red overlay of a hit (this stand-in draws nothing): removes itself after fadeLength seconds.</summary>
 public class PainFade : MonoBehaviour
 {
-	public Color color;
+	public void FadeIn(Color fadeColor, float fadeLength) => StartCoroutine(Fade(fadeLength));
 
-	public void FadeIn(Color fadeColor, float fadeLength) => StartCoroutine(Fade(fadeColor, fadeLength));
-
-	IEnumerator Fade(Color fadeColor, float fadeLength)
+	IEnumerator Fade(float fadeLength)
 	{
-		for (float t = 0; t < fadeLength; t += Time.deltaTime)
-		{
-			color = fadeColor;
-			color.a = fadeColor.a * (1 - t / fadeLength);
-			yield return null;
-		}
+		for (float t = 0; t < fadeLength; t += Time.deltaTime) yield return null;
 		Destroy(gameObject);
 	}
 }
