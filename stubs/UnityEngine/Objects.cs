@@ -56,7 +56,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 		internal readonly List<Component> components = new List<Component>();
-		internal bool inScene;
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform { get; }
 
@@ -65,7 +64,6 @@ namespace UnityEngine
 		{
 			this.name = name;
 			transform = (Transform)Attach(new Transform());
-			inScene = true;
 			PlayerLoop.sceneObjects.Add(this);
 		}
 
@@ -83,7 +81,7 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T c = (T)Attach(new T());
-			if (c is MonoBehaviour mb && inScene && !PlayerLoop.building && activeInHierarchy)
+			if (c is MonoBehaviour mb && PlayerLoop.sceneObjects.Contains(this) && !PlayerLoop.building && activeInHierarchy)
 				PlayerLoop.Send(mb, "Awake");
 			return c;
 		}
