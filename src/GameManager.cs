@@ -136,14 +136,12 @@ public class GameManager : MonoBehaviour
 						AudioListener.volume = 0;
 				}
 				print ("PrefERENCR" + PlayerPrefs.GetString ("MusicOn"));
-				// Cash of exactly 100 matches neither branch, so score keeps its static value from
-				// the last run.
 				if (PlayerPrefs.GetInt ("cash") < 100) {
 						score = 0;
 						PlayerPrefs.Save ();
-				} else if (PlayerPrefs.GetInt ("cash") > 100) {
+				} else if (PlayerPrefs.GetInt ("cash") >= 100) {
 						// The default argument only matters when the key is absent, which cannot
-						// happen here because the value was already read as over 100.
+						// happen here because the value was already read as at least 100.
 						score = PlayerPrefs.GetInt ("cash", score);
 				}
 				PlayerPrefs.Save ();
@@ -197,11 +195,11 @@ public class GameManager : MonoBehaviour
 										rotationlimit.paused = false;
 								}
 								crossaim.SetActive (true);
-								if (PlayerPrefs.GetString ("SoundOn") == "True") {
+								if (PlayerPrefs.GetString ("SoundOn") == "True" || PlayerPrefs.GetString ("MusicOn") == "True") {
 										AudioListener.volume = 1;
 						
 								}
-								if (PlayerPrefs.GetString ("SoundOn") == "False") {
+								if (PlayerPrefs.GetString ("SoundOn") == "False" && PlayerPrefs.GetString ("MusicOn") == "False") {
 										AudioListener.volume = 0;
 								}
 						}
@@ -313,21 +311,17 @@ public class GameManager : MonoBehaviour
 						p.y = Screen.height-p.y;
 				
 		
-						if(zoomRect.Contains(p))
-				    	{
-				    		// A touch beginning inside the button turns zoom on and records which
-				    		// finger did it; later, only a non-stationary phase from that same
-				    		// finger inside the button turns it off.
-				    		if (touch.phase == TouchPhase.Began)
-								{
-									zoomFingerId = touch.fingerId;
-									FPSPlayer.zoom=true;
-								}
-							else if (touch.phase != TouchPhase.Stationary && touch.fingerId == zoomFingerId )
-				    		{
-									FPSPlayer.zoom=false;
-				    		}
-				    	}
+						// A touch beginning inside the button turns zoom on and records which
+						// finger did it; when that finger lifts, wherever it is, zoom turns off.
+						if (zoomRect.Contains(p) && touch.phase == TouchPhase.Began)
+						{
+							zoomFingerId = touch.fingerId;
+							FPSPlayer.zoom=true;
+						}
+						else if ((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && touch.fingerId == zoomFingerId)
+						{
+							FPSPlayer.zoom=false;
+						}
 						
 					}
 				}
@@ -348,7 +342,7 @@ public class GameManager : MonoBehaviour
 						checkbool = false;
 						// Centred panel; height is based on Screen.width to keep the aspect ratio,
 						// for example 1280 wide gives 768 by about 494 pixels.
-						GUI.DrawTexture (new Rect ((Screen.width - Screen.width * 0.6f) / 2, (Screen.height - Screen.width * 0.6f * 530 / 940) / 2, Screen.width * 0.6f, Screen.width * 0.6f * 515 / 800), bg);
+						GUI.DrawTexture (new Rect ((Screen.width - Screen.width * 0.6f) / 2, (Screen.height - Screen.width * 0.6f * 515 / 800) / 2, Screen.width * 0.6f, Screen.width * 0.6f * 515 / 800), bg);
 			
 						if (GUI.Button (resumeRect, "", myskin.customStyles [5])) {
 								if (PlayerPrefs.GetString ("MusicOn") == "True" && PlayerPrefs.GetString ("SoundOn") == "True") {
@@ -400,7 +394,7 @@ public class GameManager : MonoBehaviour
 				
 								manager.HideLeadboltInterstitial ();
 								// Score is stored as cash so that Start can restore it after the
-								// reload, but only if it is above 100.
+								// reload, but only if it is at least 100.
 								PlayerPrefs.SetInt ("cash", score);
 								Application.LoadLevel (Application.loadedLevel);
 

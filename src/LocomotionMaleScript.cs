@@ -32,14 +32,13 @@ public class LocomotionMaleScript : MonoBehaviour  {
 		{				
 			if(directory > 0.05f) 
 			{
-				// The turn per frame is deltaTime plus 2 degrees, so it is close to 2 degrees per
-				// frame and grows with frame rate rather than being time-based.
-				transform.Rotate(Vector3.up * (Time.deltaTime + 2f), Space.World);
+				// The turn is 100 degrees a second, 2 degrees a frame at 50 frames a second.
+				transform.Rotate(Vector3.up * (Time.deltaTime * 100f), Space.World);
 			}
 			
 			if(directory < -0.05f) 
 			{
-				transform.Rotate(Vector3.up * (Time.deltaTime + (-2)), Space.World);
+				transform.Rotate(Vector3.up * (Time.deltaTime * (-100)), Space.World);
 			}
 		} 
 		else 
@@ -50,12 +49,12 @@ public class LocomotionMaleScript : MonoBehaviour  {
 				{
 					// When walking backwards the turn is reversed, so a right input still turns
 					// the body to the player's right relative to travel.
-					transform.Rotate(Vector3.up * (Time.deltaTime + (-2)), Space.World);
+					transform.Rotate(Vector3.up * (Time.deltaTime * (-100)), Space.World);
 				}
 				
 				if(directory < -0.05f)
 				{
-					transform.Rotate(Vector3.up * (Time.deltaTime + 2f), Space.World);
+					transform.Rotate(Vector3.up * (Time.deltaTime * 100f), Space.World);
 				}
 		    }
 		}
@@ -63,12 +62,12 @@ public class LocomotionMaleScript : MonoBehaviour  {
 		if(Input.GetKey(KeyCode.Q)) 
 		{
 			anim.SetFloat("Turn", -1, 0.1f, Time.deltaTime);
-			transform.Rotate(Vector3.up * (Time.deltaTime + (-2)), Space.World);
+			transform.Rotate(Vector3.up * (Time.deltaTime * (-100)), Space.World);
 		}
 		else if(Input.GetKey(KeyCode.E)) 
 		{
 			anim.SetFloat("Turn", 1, 0.1f, Time.deltaTime);
-			transform.Rotate(Vector3.up * (Time.deltaTime + 2f), Space.World);
+			transform.Rotate(Vector3.up * (Time.deltaTime * 100f), Space.World);
 		}
 		else 
 		{

@@ -200,6 +200,9 @@ public class ZoombieAI : MonoBehaviour {
 		anim.SetInteger ("idle", death);
 		isAudio = true;
 		print ("death through head shot");
+		// A bite begun before this death must not land or sound.
+		CancelInvoke ("fadein");
+		CancelInvoke ("health");
 
 		// isAudio was just set true, so only the sound setting decides whether the clip plays.
 		if (PlayerPrefs.GetString ("SoundOn") == "True" && isAudio == true) {
@@ -225,6 +228,8 @@ public class ZoombieAI : MonoBehaviour {
 		anim.SetInteger ("idle", death);
 		isAudio = true;
 		print ("death through body sht");
+		CancelInvoke ("fadein");
+		CancelInvoke ("health");
 		if (PlayerPrefs.GetString ("SoundOn") == "True" && isAudio == true) {
 			print ("deathSound");
 			audio.PlayOneShot (deathSound);
@@ -252,9 +257,9 @@ public class ZoombieAI : MonoBehaviour {
 	}
 	public void health()
 	{
-		// Uses the collider from the last ray hit; DontRequireReceiver keeps this from erroring
+		// Damages the player the zombie attacks; DontRequireReceiver keeps this from erroring
 		// when no ApplyDamage handler exists.
-		hit.collider.SendMessageUpwards ("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+		target.SendMessageUpwards ("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
 		print ("im here in health");
 		CancelInvoke ("health");
 	}
@@ -290,6 +295,8 @@ public class ZoombieAI : MonoBehaviour {
 			colbool = true;
 			my_NMA.Stop ();
 			anim.SetInteger ("idle", death);
+			CancelInvoke ("fadein");
+			CancelInvoke ("health");
 			isAudio = true;
 			if (PlayerPrefs.GetString ("SoundOn") == "True" && isAudio == true) {
 				audio.PlayOneShot (deathSound);

@@ -51,17 +51,22 @@ public class ComponentTests : Game
 		Frames(1);
 		Assert.Equal(0.02f / 0.15f, anim.GetFloat("Speed"), 4);
 		Assert.Equal(0.02f / 0.15f, anim.GetFloat("Direction"), 4);
-		Assert.Equal(2.02f, body.transform.eulerAngles.y, 2);
+		Assert.Equal(2, body.transform.eulerAngles.y, 2);
 		Input.SetAxis("Vertical", -1);
 		Frames(1);
-		Assert.Equal(0.04f, body.transform.eulerAngles.y, 2);
+		Assert.Equal(0, body.transform.eulerAngles.y, 2);
+		Input.SetAxis("Vertical", 1);
+		Time.timeScale = 0.5f;
+		Frames(1);
+		Assert.Equal(1, body.transform.eulerAngles.y, 2);
+		Time.timeScale = 1;
 
 		Input.SetAxis("Vertical", 0);
 		Input.SetAxis("Horizontal", 0);
 		Input.HoldKey(KeyCode.E, true);
 		Frames(1);
 		Assert.Equal(0.2f, anim.GetFloat("Turn"), 4);
-		Assert.Equal(2.06f, body.transform.eulerAngles.y, 2);
+		Assert.Equal(3, body.transform.eulerAngles.y, 2);
 		Input.HoldKey(KeyCode.E, false);
 
 		Key(KeyCode.Space);

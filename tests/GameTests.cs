@@ -61,8 +61,8 @@ public class GameTests : Game
 	[Theory]
 	[InlineData(500, 500)]
 	[InlineData(50, 0)]
-	[InlineData(100, 7)]
-	public void ScoreComesBackFromCashOverOneHundred(int cash, int score)
+	[InlineData(100, 100)]
+	public void ScoreComesBackFromCashOfOneHundredOrMore(int cash, int score)
 	{
 		GameManager.score = 7;
 		PlayerPrefs.SetInt("cash", cash);
@@ -93,6 +93,9 @@ public class GameTests : Game
 		Assert.Equal(1, Idle(zombie));
 
 		zombie.transform.position = new Vector3(0, 0, 2);
+		var crate = new GameObject("crate");
+		crate.AddComponent<Collider>();
+		crate.transform.position = new Vector3(0, 0, 1);
 		Frames(1);
 		Assert.Equal(4, Idle(zombie));
 		Wait(1.1f);
@@ -153,11 +156,14 @@ public class GameTests : Game
 	[InlineData(false, 100, 0)]
 	public void AShotZombieDiesScoresOnceAndComesBack(bool headShot, int points, int headShots)
 	{
-		ZoombieAI zombie = Lone(20);
+		ZoombieAI zombie = Lone(2);
+		Frames(1);
+		Assert.Equal(4, Idle(zombie));
 		int heads = ZoombieAI.headshotcount;
 		if (headShot) zombie.myheaddeath(); else zombie.mydeath();
 		Assert.Equal(2, Idle(zombie));
 		Wait(1.95f);
+		Assert.Equal(270, Player.hitPoints);
 		Assert.Equal(1, GameManager.zombieno);
 		Wait(0.6f);
 		Assert.Equal(points, GameManager.score);
@@ -173,7 +179,8 @@ public class GameTests : Game
 	[Fact]
 	public void ACarKillsAZombieWithoutScore()
 	{
-		ZoombieAI zombie = Lone(20);
+		ZoombieAI zombie = Lone(2);
+		Frames(1);
 		var car = new GameObject("car") { tag = "mycar" };
 		car.AddComponent<Collider>();
 		car.transform.position = zombie.transform.position;
@@ -181,6 +188,7 @@ public class GameTests : Game
 		Assert.Equal(2, Idle(zombie));
 		Wait(4.9f);
 		Assert.True(zombie);
+		Assert.Equal(270, Player.hitPoints);
 		Wait(0.2f);
 		Assert.False(zombie);
 		Assert.Equal(0, GameManager.score);
@@ -211,6 +219,11 @@ public class GameTests : Game
 		Key(KeyCode.Escape);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, AudioListener.volume);
+
+		PlayerPrefs.SetString("SoundOn", "False");
+		Key(KeyCode.Escape);
+		Key(KeyCode.Escape);
+		Assert.Equal(1, AudioListener.volume);
 	}
 
 	[Fact]
@@ -238,16 +251,16 @@ public class GameTests : Game
 		Assert.True(Drawn("label \"2\" style 22"));
 		Assert.True(Drawn("label \"300\" style 23"));
 
-		void Touch(int finger, TouchPhase phase, bool zoom)
+		void Touch(int finger, TouchPhase phase, float x, bool zoom)
 		{
-			Input.AddTouch(finger, phase, 1040, 240);
+			Input.AddTouch(finger, phase, x, 240);
 			Frames(1);
 			Assert.Equal(zoom, FPSPlayer.zoom);
 		}
-		Touch(3, TouchPhase.Began, true);
-		Touch(4, TouchPhase.Moved, true);
-		Touch(3, TouchPhase.Stationary, true);
-		Touch(3, TouchPhase.Ended, false);
+		Touch(3, TouchPhase.Began, 1040, true);
+		Touch(4, TouchPhase.Moved, 1040, true);
+		Touch(3, TouchPhase.Moved, 1045, true);
+		Touch(3, TouchPhase.Ended, 600, false);
 	}
 
 	[Fact]

@@ -113,6 +113,7 @@ namespace UnityEngine
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public T GetComponentInChildren<T>() => ActiveTree<T>().FirstOrDefault();
 		public T[] GetComponentsInChildren<T>() => ActiveTree<T>().ToArray();
+		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) => transform.SendMessageUpwards(methodName, value, options);
 
 		static IEnumerable<GameObject> Active => PlayerLoop.sceneObjects.Where(g => g.activeInHierarchy).ToList();
 		public static GameObject Find(string name) => Active.FirstOrDefault(g => g.name == name);
