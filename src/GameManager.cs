@@ -139,7 +139,7 @@ public class GameManager : MonoBehaviour
 				if (PlayerPrefs.GetInt ("cash") < 100) {
 						score = 0;
 						PlayerPrefs.Save ();
-				} else if (PlayerPrefs.GetInt ("cash") >= 100) {
+				} else {
 						// The default argument only matters when the key is absent, which cannot
 						// happen here because the value was already read as at least 100.
 						score = PlayerPrefs.GetInt ("cash", score);
